@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using Xunit;
 
 namespace Aldario.Common.NotifyPropertyChanged.Tests
@@ -25,7 +24,7 @@ namespace Aldario.Common.NotifyPropertyChanged.Tests
                 set { Changed = SetProperty(ref age, value, null, "IsAdult", null); }
             }
 
-            protected override void OnPropertyChanged(PropertyChangedEventArgs e)
+            protected override void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs e)
             {
                 Intercepted.Add(e.PropertyName);
                 base.OnPropertyChanged(e);
